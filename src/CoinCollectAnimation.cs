@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CoinCollectAnimation : MonoBehaviour
+{
+	void Start()
+    {
+    }
+	
+	void Update()
+    {
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MeshCombiner : MonoBehaviour
+{
+    void Start()
+    {
+        StaticBatchingUtility.Combine(gameObject);
+    }
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class WatchAdTimeLowDown : MonoBehaviour {
+
+	public static bool falgOnce = true;
+	void Start () {
+	
+		falgOnce = true;
+		GetComponent<Image>().fillAmount = 1 ;
+	}
+	
+	void Update () {
+
+		float filling = GetComponent<Image>().fillAmount;
+		if(filling != 0)
+		{
+		filling -= 0.01f;
+		GetComponent<Image>().fillAmount = filling;
+		}
+
+		if(filling <= 0)
+		{
+			print(filling);
+			CityGamePause.WatchNoAdd =1;
+		}
+	}
+}
