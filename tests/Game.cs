@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Runs the game through the example's host, as a new start of the app would.
+public static class Game
+{
+    public static StringWriter Output;
+
+    public static Host Play(string commands)
+    {
+        // The scripts keep their state in statics: give each test those of a fresh start.
+        foreach (Type type in typeof(Loading).Assembly.GetTypes().Where(t => t.Namespace == null && !t.Name.Contains('<')))
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+            type.TypeInitializer?.Invoke(null, null);
+        }
+        Output = new StringWriter();
+        var host = new Host(Output, TextWriter.Null);
+        host.Run(commands);
+        return host;
+    }
+
+    public static GameObject Object(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+    public static bool Shows(string name) => Object(name) != null;
+    public static string TextOf(string name) => Object(name)?.GetComponent<Text>().text;
+}
