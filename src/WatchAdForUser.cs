@@ -40,7 +40,7 @@ public class WatchAdForUser : MonoBehaviour {
 			Debug.Log("Ad Finished. Rewarding player...");
 			print("Add finished.............");
 
-			CityGamePause.WatchNoAdd =2;
+			CityGamePause.AdNotAvailable =2;
 			break;
 		case ShowResult.Skipped:
 			Debug.Log("Ad Skipped");

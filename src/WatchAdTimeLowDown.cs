@@ -22,7 +22,7 @@ public class WatchAdTimeLowDown : MonoBehaviour {
 		if(filling <= 0)
 		{
 			print(filling);
-			CityGamePause.WatchNoAdd =1;
+			CityGamePause.AdNotAvailable =1;
 		}
 	}
 }
