@@ -346,6 +346,7 @@ namespace UnityEngine
             timers.Clear();
             pendingLevel = null;
             click = null;
+            clock = 0;
             Time.timeScale = 1;
         }
 
