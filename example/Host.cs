@@ -51,7 +51,7 @@ public class Host
                 break;
             case "hit":
                 GameObject a = Find(arg);
-                GameObject b = words.Length > 2 ? Find(words[2]) : GameObject.FindGameObjectWithTag("Player");
+                GameObject b = words.Length > 2 ? Find(words[2]) : GameObject.FindGameObjectWithTag("Player") ?? Find("Player");
                 if (a != null && b != null)
                     Engine.Contact(a, b);
                 break;
@@ -102,7 +102,7 @@ public class Host
         }
         try
         {
-            method.Invoke(component, method.GetParameters().Select(p => p.DefaultValue).ToArray());
+            method.Invoke(component, method.GetParameters().Select(p => p.HasDefaultValue ? p.DefaultValue : null).ToArray());
         }
         catch (TargetInvocationException e)
         {
