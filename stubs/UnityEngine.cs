@@ -190,7 +190,6 @@ namespace UnityEngine
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static float Distance(Vector3 a, Vector3 b) { Vector3 d = a - b; return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z); }
-        public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
     }
 
     public struct Quaternion
@@ -367,16 +366,15 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameTime * Time.timeScale;
             clock += Time.deltaTime;
-            for (var fresh = Running().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Running().Where(b => !b.started).ToList())
+            List<MonoBehaviour> fresh;
+            while ((fresh = Running().Where(b => !b.started).ToList()).Count > 0)
                 foreach (MonoBehaviour b in fresh)
                 {
                     b.started = true;
                     Send(b, "Start");
                 }
-            foreach (string message in new[] { "FixedUpdate", "Update" })
-                foreach (MonoBehaviour b in Running().ToList())
-                    if (IsRunning(b))
-                        Send(b, message);
+            SendAll("FixedUpdate");
+            SendAll("Update");
             foreach (var t in timers.Where(t => t.frame < frame && t.at <= clock).ToList())
             {
                 timers.Remove(t);
@@ -387,9 +385,7 @@ namespace UnityEngine
                 else
                     Send(t.owner, t.method);
             }
-            foreach (MonoBehaviour b in Running().ToList())
-                if (IsRunning(b))
-                    Send(b, "OnGUI");
+            SendAll("OnGUI");
             click = null;
             if (pendingLevel != null)
             {
@@ -420,6 +416,13 @@ namespace UnityEngine
         }
 
         static bool IsRunning(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy;
+
+        static void SendAll(string message)
+        {
+            foreach (MonoBehaviour b in Running().ToList())
+                if (IsRunning(b))
+                    Send(b, message);
+        }
 
         static IEnumerable<MonoBehaviour> Running() =>
             objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsRunning);
