@@ -425,7 +425,7 @@ namespace UnityEngine
         }
 
         static IEnumerable<MonoBehaviour> Running() =>
-            objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsRunning);
+            objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsRunning);
 
         // Messages go to private methods by name, as Unity sends them; a script's exception is logged.
         static void Send(MonoBehaviour target, string message, object argument = null)
