@@ -330,6 +330,8 @@ public class CityGamePause : MonoBehaviour
             else
             {
                 GlassBroke.gameObject.SetActive(false);
+                if (final_total > user_score)
+                    PlayerPrefs.SetFloat("Score", final_total);
                 GameOver.gameObject.SetActive(true);
                 print("else");
             }

@@ -20,10 +20,6 @@ public class CityScoresCollect : MonoBehaviour
             coinCount = coinCount + 1;
             coin_flag = false;
         }
-        else if (coin_flag == false)
-        {
-            GetComponent<AudioSource>().enabled = false;
-        }
 
     }
 

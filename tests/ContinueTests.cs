@@ -50,6 +50,13 @@ public class ContinueTests
         host.Run("ads on\ntap WatchAdForUser.ShowAD\nwait 0.04");
         Assert.False(Game.Shows("GameOverAdd"));
         RaceRunsAgainAfterTheCountdown(host);
+
+        // The second crash's total, higher than the first, is the new best.
+        float best = PlayerPrefs.GetFloat("Score");
+        host.Run(Game.Crash);
+        Assert.True(Game.Shows("GameOverPanel"));
+        Assert.Equal(Game.NumberOf("TotalScore"), PlayerPrefs.GetFloat("Score"), 0);
+        Assert.True(PlayerPrefs.GetFloat("Score") > best);
     }
 
     [Fact]

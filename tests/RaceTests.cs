@@ -71,6 +71,7 @@ public class RaceTests
         Assert.False(Game.Shows("Coin") || Game.Shows("Diamond") || Game.Shows("Star"));
         Assert.Equal("1", Game.TextOf("DiamondCount"));
         Assert.Equal("1", Game.TextOf("StarCount"));
+        Assert.True(Game.Plays("CoinSound"));
         Assert.True(Game.Shows("CarStars"));
         host.Run("wait 0.5");
         Assert.False(Game.Shows("CarStars"));
