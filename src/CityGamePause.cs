@@ -72,8 +72,8 @@ public class CityGamePause : MonoBehaviour
 
     int frames = 0;
 
-    private float fps = 0.00F;              	                // Shown Score
-    private float fps2;                                         // Shown Distance
+    private float shown_score = 0.00F;      	                // Shown Score
+    private float shown_distance;                               // Shown Distance
     private float user_score = 0.00f;
 
     public static int AdNotAvailable;
@@ -134,8 +134,8 @@ public class CityGamePause : MonoBehaviour
 
 	void OnGUI()
     {
-        score_text.text = "" + fps.ToString("0");
-        distance_text.text = "" + fps2.ToString("0");
+        score_text.text = "" + shown_score.ToString("0");
+        distance_text.text = "" + shown_distance.ToString("0");
     }
 
     // Update is called once per frame
@@ -148,7 +148,7 @@ public class CityGamePause : MonoBehaviour
             total_score = total_score + ((Time.deltaTime) / 2);
 
             // Score Shows Here
-            fps = total_score;
+            shown_score = total_score;
 
 
 
@@ -159,7 +159,7 @@ public class CityGamePause : MonoBehaviour
 
 
             // Score Shows Here
-            fps2 = total_distance;
+            shown_distance = total_distance;
 
         }
 
@@ -170,11 +170,11 @@ public class CityGamePause : MonoBehaviour
             total_score = total_score + ((Time.deltaTime) / 2);
 
             // Score Shows Here
-            fps = total_score;
+            shown_score = total_score;
             total_distance = total_distance + (Time.deltaTime / 5);
 
             // Score Shows Here
-            fps2 = total_distance;
+            shown_distance = total_distance;
             // Here Call Boost off after 2 secs
             Invoke("boostend", 2);
         }
@@ -185,14 +185,14 @@ public class CityGamePause : MonoBehaviour
             total_score = total_score + ((Time.deltaTime) / 2);
 
             // Score Shows Here
-            fps = total_score;
+            shown_score = total_score;
 
 
 
             total_distance = total_distance + (Time.deltaTime / 5);
 
             // Score Shows Here
-            fps2 = total_distance;
+            shown_distance = total_distance;
 
             // Here Call Boost off after 1 secs
             Invoke("boostend", 1);
@@ -208,14 +208,14 @@ public class CityGamePause : MonoBehaviour
             total_score = total_score + 20;
 
             // Score Shows Here
-            fps = total_score;
+            shown_score = total_score;
 
 
 
             total_distance = total_distance + (Time.deltaTime / 5);
 
             // Score Shows Here
-            fps2 = total_distance;
+            shown_distance = total_distance;
 
             score_flag = 0;
         }
