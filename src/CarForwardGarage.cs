@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CarForwardGarage : MonoBehaviour
 {
-    public static bool skidFalg;
+    public static bool skidFlag;
     public GameObject Skid;
     public static bool flag=true;
 
@@ -10,7 +10,7 @@ public class CarForwardGarage : MonoBehaviour
     void Start()
     {
         flag = true;
-        skidFalg = false;
+        skidFlag = false;
 
     }
 
@@ -23,11 +23,11 @@ public class CarForwardGarage : MonoBehaviour
             print("Car Forward True");
             transform.Translate(Time.deltaTime * 300, 0, 0);
         }
-        if(skidFalg == true)
+        if(skidFlag == true)
         {
             Skid.gameObject.SetActive(true);
         }
-        if (skidFalg == false)
+        if (skidFlag == false)
         {
             Skid.gameObject.SetActive(false);
         }

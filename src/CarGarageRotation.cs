@@ -13,7 +13,7 @@ public class CarGarageRotation : MonoBehaviour
      public static bool right;
      public Text UserScore;
      float userscore;
-    public static bool flagss=true;
+    public static bool carArriving=true;
      bool rotating = false;
     public GameObject[] objectToMove;
     public GameObject[] car_Acceleration;
@@ -27,22 +27,22 @@ public class CarGarageRotation : MonoBehaviour
         left = false;
          right = false;
          car_number = 0;
-        flagss = true;
+        carArriving = true;
          count = 0;
-        Quaternion x = Quaternion.Euler(new Vector3(0, 240, 0));
-        StartCoroutine(moveRotationObject(objectToMove[count], x, 4));
+        Quaternion endRotation = Quaternion.Euler(new Vector3(0, 240, 0));
+        StartCoroutine(moveRotationObject(objectToMove[count], endRotation, 4));
     }
 
     public void buttonclick()
     {
-        GarageTyre.tyreStop = true;
+        GarageTyre.tyreRotate = true;
         GarageSoundSkid.carSkidSound = true;
         rightbtn.interactable = false;
         leftbtn.interactable = false;
-        CarForwardGarage.skidFalg = false;
+        CarForwardGarage.skidFlag = false;
         if (count >= 0 && count < 2)
         {
-            flagss = true;
+            carArriving = true;
             CarForwardGarage.flag = true;
             objectToMove[count].gameObject.SetActive(false);
             car_Acceleration[count].gameObject.SetActive(false);
@@ -51,8 +51,8 @@ public class CarGarageRotation : MonoBehaviour
             count++;
             objectToMove[count].gameObject.SetActive(true);
             car_Acceleration[count].gameObject.SetActive(true);
-            Quaternion z = Quaternion.Euler(new Vector3(0, 240, 0));
-            StartCoroutine(moveRotationObject(objectToMove[count], z, 4));
+            Quaternion endRotation = Quaternion.Euler(new Vector3(0, 240, 0));
+            StartCoroutine(moveRotationObject(objectToMove[count], endRotation, 4));
             if (count == 1)
             {
                 CarBuySystem.car2 = true;
@@ -68,7 +68,7 @@ public class CarGarageRotation : MonoBehaviour
         else if (count == 2)
         {
             CarForwardGarage.flag = true;
-            flagss = true;
+            carArriving = true;
             objectToMove[count].gameObject.SetActive(false);
             car_Acceleration[count].gameObject.SetActive(false);
             objectToMove[count].gameObject.transform.position = new Vector3(-118, 18, 304);
@@ -76,8 +76,8 @@ public class CarGarageRotation : MonoBehaviour
             count = 0;
             objectToMove[count].gameObject.SetActive(true);
             car_Acceleration[count].gameObject.SetActive(true);
-            Quaternion z = Quaternion.Euler(new Vector3(0, 240, 0));
-            StartCoroutine(moveRotationObject(objectToMove[count], z, 4));
+            Quaternion endRotation = Quaternion.Euler(new Vector3(0, 240, 0));
+            StartCoroutine(moveRotationObject(objectToMove[count], endRotation, 4));
             if (count == 0)
             {
                 CarBuySystem.car1 = true;
@@ -90,14 +90,14 @@ public class CarGarageRotation : MonoBehaviour
     
     public void leftclick()
     {
-        GarageTyre.tyreStop = true;
+        GarageTyre.tyreRotate = true;
         GarageSoundSkid.carSkidSound = true;
         rightbtn.interactable = false;
         leftbtn.interactable = false;
-        CarForwardGarage.skidFalg = false;
+        CarForwardGarage.skidFlag = false;
         if (count == 2 || count <= 2 && count != 0) 
         {
-            flagss = true;
+            carArriving = true;
             CarForwardGarage.flag = true;
             objectToMove[count].gameObject.SetActive(false);
             car_Acceleration[count].gameObject.SetActive(false);
@@ -106,8 +106,8 @@ public class CarGarageRotation : MonoBehaviour
             count--;
             objectToMove[count].gameObject.SetActive(true);
             car_Acceleration[count].gameObject.SetActive(true);
-            Quaternion z = Quaternion.Euler(new Vector3(0, 240, 0));
-            StartCoroutine(moveRotationObject(objectToMove[count], z, 4));
+            Quaternion endRotation = Quaternion.Euler(new Vector3(0, 240, 0));
+            StartCoroutine(moveRotationObject(objectToMove[count], endRotation, 4));
             if (count == 1)
             {
                 CarBuySystem.car2 = true;
@@ -127,7 +127,7 @@ public class CarGarageRotation : MonoBehaviour
         else if (count == 0)
         {
             CarForwardGarage.flag = true;
-            flagss = true;
+            carArriving = true;
             objectToMove[count].gameObject.SetActive(false);
             car_Acceleration[count].gameObject.SetActive(false);
             objectToMove[count].gameObject.transform.position = new Vector3(-118, 18, 304);
@@ -135,8 +135,8 @@ public class CarGarageRotation : MonoBehaviour
             count = 2;
             objectToMove[count].gameObject.SetActive(true);
             car_Acceleration[count].gameObject.SetActive(true);
-            Quaternion z = Quaternion.Euler(new Vector3(0, 240, 0));
-            StartCoroutine(moveRotationObject(objectToMove[count], z, 4));
+            Quaternion endRotation = Quaternion.Euler(new Vector3(0, 240, 0));
+            StartCoroutine(moveRotationObject(objectToMove[count], endRotation, 4));
             if (count == 2)
             {
                 CarBuySystem.car3 = true;
@@ -152,14 +152,14 @@ public class CarGarageRotation : MonoBehaviour
         float counter = 0f;
         
 
-        while (counter < duration && flagss)
+        while (counter < duration && carArriving)
         {
            
             counter += Time.deltaTime;
             gameObjectToMove.transform.rotation = Quaternion.Lerp(currentRot, newRot, counter / duration);
             yield return null;
         }
-        if(flagss == false)
+        if(carArriving == false)
         {
             GarageSoundSkid.carSkidSound = false;
             print("123456");

@@ -14,9 +14,9 @@ public class CarRotates : MonoBehaviour
         {
             print("1122");
             CarForwardGarage.flag = false;
-            GarageTyre.tyreStop = false;
-            CarGarageRotation.flagss = false;
-            CarForwardGarage.skidFalg = true;
+            GarageTyre.tyreRotate = false;
+            CarGarageRotation.carArriving = false;
+            CarForwardGarage.skidFlag = true;
             
         }
 

@@ -2,21 +2,21 @@ using UnityEngine;
 
 public class CarStarActive : MonoBehaviour
 {
-    public static bool hitss;
+    public static bool starHit;
     public GameObject Mistars;
     void Start()
     {
-        hitss = false;
+        starHit = false;
         
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (hitss == true)
+        if (starHit == true)
         {
             Mistars.gameObject.SetActive(true);
-            hitss = false;
+            starHit = false;
             Invoke("OFF", 0.45f);
         }
     }

@@ -19,7 +19,7 @@ public class CollectStar : MonoBehaviour
     {
         if (col.tag.Contains("Player"))
         {
-            CarStarActive.hitss = true;
+            CarStarActive.starHit = true;
             CityGamePause.score_flag = 3;
             scoresCollect.star_flag = true;
             Destroy(gameObject);

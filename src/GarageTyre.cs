@@ -5,16 +5,16 @@ using UnityEngine;
 /// /// 
 public class GarageTyre : MonoBehaviour
 {
-	public static bool tyreStop = true;
+	public static bool tyreRotate = true;
 
 	void Start()
     {
-		tyreStop = true;
+		tyreRotate = true;
 	}
 	
 	void Update()
     {
-		if (tyreStop)
+		if (tyreRotate)
         {
 			transform.Rotate (0f, 0f, Time.deltaTime * 400f);
 		}

@@ -3,10 +3,10 @@ using UnityEngine.UI;
 
 public class WatchAdTimeLowDown : MonoBehaviour {
 
-	public static bool falgOnce = true;
+	public static bool flagOnce = true;
 	void Start () {
 	
-		falgOnce = true;
+		flagOnce = true;
 		GetComponent<Image>().fillAmount = 1 ;
 	}
 	
