@@ -159,7 +159,7 @@ public class GameOver : MonoBehaviour {
 		if (Advertisement.IsReady("rewardedVideoZone"))
 		{
 			ShowOptions options = new ShowOptions();
-			options.resultCallback = AdCallbackhanler;
+			options.resultCallback = AdCallbackHandler;
 			Advertisement.Show("rewardedVideoZone", options);
 			OnlyOnce=false;
 			
@@ -173,7 +173,7 @@ public class GameOver : MonoBehaviour {
 		}
 	}
 	
-	void AdCallbackhanler(ShowResult result)
+	void AdCallbackHandler(ShowResult result)
 	{
 		switch (result)
 		{

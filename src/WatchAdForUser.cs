@@ -17,7 +17,7 @@ public class WatchAdForUser : MonoBehaviour {
 	{
 		gameOverPanel_watchad.gameObject.SetActive(false);
 		ShowOptions options = new ShowOptions();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 		
 		if (Advertisement.IsReady(zone ))
 		{
@@ -30,7 +30,7 @@ public class WatchAdForUser : MonoBehaviour {
 		}
 	}
 
-	void AdCallbackhanler(ShowResult result)
+	void AdCallbackHandler(ShowResult result)
 	{
 		print(result);
 		
