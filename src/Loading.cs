@@ -18,9 +18,6 @@ public class Loading : MonoBehaviour
         forest_Ad = 3;
         AdsManager.Instance.ShowInterstitial();
 
-        float userScore = 0;
-        userScore = PlayerPrefs.GetFloat("Score");
-
         Time.timeScale = 1;
         TaptoPlayPanel.gameObject.SetActive(false);
         LoadingPanel.gameObject.SetActive(true);
