@@ -226,7 +226,7 @@ public class CityGamePause : MonoBehaviour
         if (gameOverflag)
         {
             LightEngineSound.LightSoundStatus = false;
-            GamePlaySound.tempflag = false;
+            GamePlaySound.followUserSound = false;
             GamePlaySound.gamePlaySoundStatus = false;
             NearPoliceCar.accident_occur = true;
             BoostControlinEveryLap.accident_occur_boost_sound = true;
@@ -401,7 +401,7 @@ public class CityGamePause : MonoBehaviour
     {
         admob.Admob admobs = admob.Admob.Instance();
         LightEngineSound.LightSoundStatus = false;
-        GamePlaySound.tempflag = false;
+        GamePlaySound.followUserSound = false;
         GamePlaySound.gamePlaySoundStatus = false;
 
 
@@ -426,7 +426,7 @@ public class CityGamePause : MonoBehaviour
     {
         LightEngineSound.LightSoundStatus = true;
         
-        GamePlaySound.tempflag = true;
+        GamePlaySound.followUserSound = true;
         GamePlaySound.gamePlaySoundStatus = true;
         Time.timeScale = 1;
         PausePanel.gameObject.SetActive(false);
@@ -468,7 +468,7 @@ public class CityGamePause : MonoBehaviour
     void CarStart()
     {
         sampleRaceStop.raceStop = false;
-        GamePlaySound.tempflag = true;
+        GamePlaySound.followUserSound = true;
         GamePlaySound.gamePlaySoundStatus = true;
 
         count1.gameObject.SetActive(false);

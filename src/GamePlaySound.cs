@@ -6,7 +6,7 @@ public class GamePlaySound : MonoBehaviour
 
     public static bool gamePlaySoundStatus =false;
 
-    public static bool tempflag;
+    public static bool followUserSound;
 
     public GameObject SoundON;
     public GameObject SoundOff;
@@ -16,7 +16,7 @@ public class GamePlaySound : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        tempflag = false; 
+        followUserSound = false; 
         ResumeSound = false;
         sound_userPress = true;
         Invoke("gamesoundss", 2);
@@ -37,7 +37,7 @@ public class GamePlaySound : MonoBehaviour
 
         //userselecting Soundoff
 
-        if (tempflag)
+        if (followUserSound)
         {
             if (sound_userPress)
             {
@@ -59,7 +59,7 @@ public class GamePlaySound : MonoBehaviour
     {
         gamePlaySoundStatus = true;
 
-        tempflag = true;
+        followUserSound = true;
     }
 
     public void SoundClick()
