@@ -47,7 +47,7 @@ public class GameOver : MonoBehaviour {
 		OnlyOnce=true;
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 		
-		Heyzap.HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+		Heyzap.HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", Heyzap.HeyzapAds.FLAG_NO_OPTIONS);
 		Heyzap.HZVideoAd.fetch();
 		Heyzap.HZInterstitialAd.fetch();
 		showstartapp =true;
