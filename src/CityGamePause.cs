@@ -273,6 +273,8 @@ public class CityGamePause : MonoBehaviour
 
             user_score = PlayerPrefs.GetFloat("Score");
             user_score = Mathf.Round(user_score);
+            if (final_total > user_score)
+                PlayerPrefs.SetFloat("Score", final_total);
 
 
 
@@ -280,7 +282,6 @@ public class CityGamePause : MonoBehaviour
             {
                 GlassBroke.gameObject.SetActive(false);
 
-                PlayerPrefs.SetFloat("Score", final_total);
                 if (PlayerPrefs.GetInt("SceneSelectUser") == 1)
                 {
                     if ((Loading.desert_Ad % (3)) == 0)
@@ -330,8 +331,6 @@ public class CityGamePause : MonoBehaviour
             else
             {
                 GlassBroke.gameObject.SetActive(false);
-                if (final_total > user_score)
-                    PlayerPrefs.SetFloat("Score", final_total);
                 GameOver.gameObject.SetActive(true);
                 print("else");
             }
